@@ -25,11 +25,14 @@ namespace Systin.Library
 		/// </summary>
 		public MethodInfo FindMethod(string instruction)
 		{
+			string name = instruction.Replace(" ", "");
 			foreach(Type type in mAssembly.GetExportedTypes())
 			{
-				MethodInfo retVal = type.GetMethod(instruction.Replace(" ", ""),
+				if(!type.IsClass || type.IsAbstract)
+					continue;
+				MethodInfo retVal = type.GetMethod(name,
 					BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase, null, Type.EmptyTypes, null);
-				if(type.IsClass && !type.IsAbstract && retVal != null)
+				if(retVal != null)
 					return retVal;
 			}
 			return null;

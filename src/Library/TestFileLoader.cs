@@ -16,8 +16,9 @@ namespace Systin.Library
 			TestFileLoader retVal = new TestFileLoader();
 			foreach(string line in File.ReadAllLines(file.FullName))
 			{
-				if(line.Trim().Length > 0)
-					retVal.mInstructions.Add(line.Trim());
+				string instruction = line.Trim();
+				if(instruction.Length > 0)
+					retVal.mInstructions.Add(instruction);
 			}
 			return retVal;
 		}
