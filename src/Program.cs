@@ -117,8 +117,8 @@ namespace Systin_Console
 			}
 			FileInfo fileInf;
 			FileInfo dllInf;
-			fileInf = Validate(optlist.InputFile.ToString());
-			dllInf = Validate(optlist.Driver.ToString());
+			fileInf = Validate(optlist.InputFile);
+			dllInf = Validate(optlist.Driver);
 			// The script is loaded before the driver, so a bad script path fails before any driver
 			// library is loaded.
 			TestFileLoader loader = TestFileLoader.OpenAndProcessInputFile(fileInf);
